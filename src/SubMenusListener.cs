@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SubMenusListener {
+	public void myOnClick (GameObject obj) {
+	}
+}
