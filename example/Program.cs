@@ -92,5 +92,13 @@ public class Program {
 		Print (questUI.lbl_1);
 		Print (questUI.qdlbl_1);
 		Print (questUI.qdlbl_2);
+
+		// The store opened on the first frame. Buying a pack answers unpaid here, then Back closes it.
+		Text coins = GameObject.FindWithTag ("lbl_CoinsStoreMenu").GetComponent<Text> ();
+		Print (coins);
+		GameObject.Find ("btn_Package1").SendMessage ("BtnOnClick");
+		Print (coins);
+		GameObject.Find ("btn_Back").SendMessage ("BtnOnClick");
+		Print (coins);
 	}
 }

@@ -38,5 +38,8 @@ public class GameManager : SingeltonBase<GameManager> {
 	}
 
 	public void PurchasePackage (string package) {
+		if (AppStore.Buy (package)) {
+			FindObjectOfType<StoreMenuListener> ().Unlock (package);
+		}
 	}
 }

@@ -81,6 +81,7 @@ public class StoreMenuListener : MonoBehaviour
 
     public void UpdateCoins(int coins)
     {
+        UserPrefs.totalCoins += coins;
         GameObject.FindWithTag("lbl_CoinsStoreMenu").GetComponent<Text>().text = UserPrefs.totalCoins.ToString();
         Debug.Log("enter in purchase updated ");
     }
@@ -117,6 +118,10 @@ public class StoreMenuListener : MonoBehaviour
         else if (package == "com.brilaro.dino.coins23500")
         {
             this.UpdateCoins(23500);
+        }
+        else if (package == "com.brilaro.dino.coins40000")
+        {
+            this.UpdateCoins(40000);
         }
     }
 
