@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Program {
 	public static QuestUIListener questUI;
+	public static GameObject subMenu;
 
 	// Builds the scene from empty; its scripts start on the first frame.
 	public static void BuildScene () {
@@ -62,6 +63,10 @@ public class Program {
 		foreach (string button in new [] { "CloseBtn", "AcceptBtn", "RejectBtn" }) {
 			Add<TotorialListener> (button, prompt).challengeText = challengeText;
 		}
+
+		Add<OnClickHandlerScript> ("btn_Settings", null);
+		subMenu = new GameObject ("SettingsMenu");
+		subMenu.SetActive (false);
 	}
 
 	static T Add<T> (string name, GameObject parent) where T : Component {
@@ -100,5 +105,15 @@ public class Program {
 		Print (coins);
 		GameObject.Find ("btn_Back").SendMessage ("BtnOnClick");
 		Print (coins);
+
+		Print (GameObject.Find ("ChallengeText").GetComponent<Text> ());
+		GameObject.Find ("AcceptBtn").SendMessage ("OnClick");
+		Console.WriteLine ("time left: " + GameManager.Instance.timeLeft);
+
+		OnClickHandlerScript settings = GameObject.Find ("btn_Settings").GetComponent<OnClickHandlerScript> ();
+		settings.OnClick (subMenu);
+		Console.WriteLine ("SettingsMenu shown: " + subMenu.activeSelf);
+		settings.OnClick (subMenu);
+		Console.WriteLine ("SettingsMenu shown: " + subMenu.activeSelf);
 	}
 }
